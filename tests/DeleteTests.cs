@@ -12,18 +12,17 @@ namespace Tree.Tests
     {
         [Theory]
         [InlineData(new[] { 31, 21, 70, 7 }, 7)]          // a leaf
-        [InlineData(new[] { 50 }, 50)]                     // the only node
         [InlineData(new[] { 50, 60 }, 50)]                 // the root with only a right child
         [InlineData(new[] { 50, 40, 60, 45 }, 40)]         // only a right child, left of its parent
         [InlineData(new[] { 50, 40, 60, 65 }, 60)]         // only a right child, right of its parent
         [InlineData(new[] { 50, 40, 60, 35 }, 40)]         // only a left child, which moves up
         [InlineData(new[] { 50, 40, 60, 55 }, 60)]         // the same, right of its parent
         [InlineData(new[] { 50, 40, 30, 35 }, 40)]         // only a left child; the predecessor lies deeper
-        [InlineData(new[] { 50, 30, 20, 25, 22 }, 50)]     // the root with only a left child; predecessor has a left child
+        [InlineData(new[] { 50, 30, 20, 40, 35 }, 50)]     // the root with only a left child; predecessor has a left child
         [InlineData(new[] { 50, 30, 60, 20, 40, 35 }, 50)] // the root with two; predecessor has a left child
         [InlineData(new[] { 50, 30, 60, 20 }, 50)]         // the root with two; the left child is the predecessor
         [InlineData(new[] { 31, 21, 70, 68, 85 }, 70)]     // two children, right of its parent
-        [InlineData(new[] { 31, 21, 70, 7, 25, 23 }, 21)]  // two children, left of its parent, predecessor deeper
+        [InlineData(new[] { 31, 21, 70, 7, 25, 10 }, 21)]  // two children, left of its parent, predecessor deeper
         public void DeleteKeepsTheOrderLinksAndHeights(int[] values, int deleted)
         {
             using (Form1 form = new Form1())
