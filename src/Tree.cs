@@ -534,6 +534,7 @@ namespace Tree
         /// </summary>
         public void PaintTree()
         {
+            gTree.Dispose();
             gTree = Graphics.FromImage(bmp);
             gTree.Clear(Color.White);
             if (root != null)
@@ -581,9 +582,11 @@ namespace Tree
         public void drawCircle(TreeNode n)
         {
             gTree.DrawEllipse(pen1, n.posX, n.posY, 30, 30); //Left Top, width, height
+            drawFont.Dispose();
             drawFont = new Font("Arial", 12);
             gTree.DrawString(n.Data.ToString(), drawFont, drawBrush, n.posX + 2, n.posY + 4);
 
+            drawFont.Dispose();
             drawFont = new Font("Arial", 8);
             // Balance is right minus left: L 1 and R -1 shows Res -2.
             int LevelResult = n.levelButtomUpRight - n.levelButtomUpLeft;
@@ -692,6 +695,7 @@ namespace Tree
         /// </summary>
         public void TraversBackUp()
         {
+            gTree.Dispose();
             gTree = theBox.CreateGraphics();
 
             TreeNode iterator = LastAddetNode;
@@ -706,6 +710,7 @@ namespace Tree
         /// </summary>
         public void drawOneGreenCircle(TreeNode tn, String s)
         {
+            gTree.Dispose();
             gTree = theBox.CreateGraphics();
 
             Pen pen9 = new Pen(Color.Green, 5);
@@ -716,12 +721,16 @@ namespace Tree
                 SolidBrush redText = new SolidBrush(Color.Red);
                 String forklaring = s;
                 gTree.DrawString(forklaring, abc12, redText, tn.posX - 170, tn.posY);
+                abc12.Dispose();
+                redText.Dispose();
 
             }
+            pen9.Dispose();
         }
 
         public void drawOneRedCircle(TreeNode tn, String s)
         {
+            gTree.Dispose();
             gTree = theBox.CreateGraphics();
 
             Pen pen9 = new Pen(Color.Red, 5);
@@ -732,13 +741,17 @@ namespace Tree
                 SolidBrush redText = new SolidBrush(Color.Red);
                 String forklaring = s;
                 gTree.DrawString(forklaring, abc12, redText, tn.posX - 110, tn.posY - 35);
+                abc12.Dispose();
+                redText.Dispose();
 
             }
+            pen9.Dispose();
 
         }
 
         public void drawRedCircleBackUpAfterDeletion(TreeNode nodeInd)
         {
+            gTree.Dispose();
             gTree = theBox.CreateGraphics();
             // Same walk as drawRedCircleBackUp, starting from a leaf passed in by
             // recursiceFindLeaf.
@@ -746,10 +759,12 @@ namespace Tree
             {
                     Pen pen9 = new Pen(Color.Red, 5);
                     gTree.DrawEllipse(pen9, iterator.posX - 3, iterator.posY - 3, 36, 36); //Left Top, width, height
+                    pen9.Dispose();
                     Font abc12 = new Font("Arial", 12);
                     SolidBrush redText = new SolidBrush(Color.Red);
                     StringFormat sf = new StringFormat();
                     sf.FormatFlags = StringFormatFlags.DirectionVertical;
+                    sf.Dispose();
                     string displayFrom = "null";
                     if (iterator.ButtomUpChild != null && iterator.ButtomUpChild == iterator.LeftNode)
                         displayFrom = "Left:" + iterator.ButtomUpChild.Data.ToString();
@@ -767,8 +782,12 @@ namespace Tree
                         String rotDescription = solveProblemBackUpAfterDeletion(rotationNote);
                         gTree.DrawString("(" + iterator.levelButtomUpRight + ") - (" + iterator.levelButtomUpLeft + ") = " + subResult
                             + " From: " + displayFrom + " " + rotDescription, abc12, redText, iterator.posX - 110, iterator.posY - 35);
+                        abc12.Dispose();
+                        redText.Dispose();
                     break;
                     }
+                    abc12.Dispose();
+                    redText.Dispose();
             }
         }
 
@@ -856,16 +875,19 @@ namespace Tree
         /// </summary>
         public void drawRedCircleBackUp()
         {
+            gTree.Dispose();
             gTree = theBox.CreateGraphics();
 
             for (TreeNode iterator = LastAddetNode; iterator != null; iterator = iterator.Parrent)
             {
                 Pen pen9 = new Pen(Color.Red, 5);
                 gTree.DrawEllipse(pen9, iterator.posX - 3, iterator.posY - 3, 36, 36); //Left Top, width, height
+                pen9.Dispose();
                 Font abc12 = new Font("Arial", 12);
                 SolidBrush redText = new SolidBrush(Color.Red);
                 StringFormat sf = new StringFormat();
                 sf.FormatFlags = StringFormatFlags.DirectionVertical;
+                sf.Dispose();
                 String displayFrom = "null";
                 if(iterator.ButtomUpChild != null && iterator.ButtomUpChild == iterator.LeftNode)
                     displayFrom = "Left:" + iterator.ButtomUpChild.Data.ToString();
@@ -881,8 +903,12 @@ namespace Tree
                         + " From: " + displayFrom + " " + rotDescription, 
                         abc12, redText, iterator.posX - 110, iterator.posY - 35);
                     System.Console.WriteLine("Rotation Krævet Fra node "+rotationNode.Data);
+                    abc12.Dispose();
+                    redText.Dispose();
                     break;
                 }
+                abc12.Dispose();
+                redText.Dispose();
             }
         }
 
