@@ -106,10 +106,9 @@ namespace Tree
 
              }
 
-             catch (Exception ex)
+             catch (Exception)
              {
               
-               string text = ex.ToString();
                txtNy.Text = "";
              } 
             
@@ -130,10 +129,10 @@ namespace Tree
             // A new Random per click is seeded from the clock, so two clicks very close together
             // can give the same value. Next(0, 100) returns 0 to 99.
             Random rndValue = new Random();
-            int test = rndValue.Next(0, 100);
+            int randomValue = rndValue.Next(0, 100);
             // The value is written to the text box so a following delete (Slet) can use it.
-            txtNy.Text = test.ToString();
-            intTree.InsertNode(test);
+            txtNy.Text = randomValue.ToString();
+            intTree.InsertNode(randomValue);
             intTree.TopDownXandYposition();
             intTree.PaintTree();
             intTree.TraversBackUp();
@@ -145,14 +144,12 @@ namespace Tree
         private void btnDeleteTree_Click(object sender, EventArgs e)
          {
             int intTxtNy = 0;
-            string exceptionTxt;
             try
             {
                 intTxtNy = Convert.ToInt32(txtNy.Text);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                exceptionTxt = ex.ToString();
                 // A non-numeric entry falls back to 50 as the single value of the new tree.
                 intTxtNy= 50;
             }
@@ -163,10 +160,10 @@ namespace Tree
                 // this form.
                 intTree = new Tree();
                 intTree.modtagGUI(pictureBox1, this);
-                int[] j = {intTxtNy};
+                int[] iArray = {intTxtNy};
 
                 // Populate the tree with the single value from the text box
-                PopulateTree(j, intTree, "intTree");
+                PopulateTree(iArray, intTree, "intTree");
                 
 
         }
@@ -407,10 +404,9 @@ namespace Tree
 
             }
 
-            catch (Exception ex)
+            catch (Exception)
             {
 
-                string text = ex.ToString();
                 txtNy.Text = "";
             }
 
@@ -427,7 +423,7 @@ namespace Tree
                 else
                 {
                     // Without a valid number the root is deleted
-                    deleteThis = intTree.delete(Convert.ToInt32((object)intTree.root.Data));
+                    deleteThis = intTree.delete(Convert.ToInt32(intTree.root.Data));
                 }
                 intTree.TopDownXandYposition();
                 intTree.PaintTree();
