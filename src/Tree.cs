@@ -40,7 +40,6 @@ namespace Tree
         /// </summary>
         public int tempoAnimation = 0;  //300 er et godt tempo
 
-        TreeNode rotationNote = null;
         /// <summary>
         /// Set by the solvers to the unbalanced node, even in double cases where the green ring
         /// marks its child. The rotation methods take this node as tn.
@@ -598,13 +597,6 @@ namespace Tree
                 gTree.DrawString("  Par: " + n.Parrent.Data, drawFont, drawBrush, n.posX - 50, n.posY + 20);
             }
 
-            String pa = "";
-            String lv = "";
-            String rv = "";
-            if (n.Parrent != null) pa = n.Parrent.Data.ToString();
-            if (n.LeftNode != null) lv = n.LeftNode.Data.ToString();
-            if (n.RightNode != null) rv = n.RightNode.Data.ToString();
-
             // With tempoAnimation 0 the node jumps straight to its target, and one more pass is
             // still requested so it gets drawn there.
             int speed = 1;
@@ -698,8 +690,7 @@ namespace Tree
             gTree.Dispose();
             gTree = theBox.CreateGraphics();
 
-            TreeNode iterator = LastAddetNode;
-            buttomUpCalculationOfHeight(iterator);
+            buttomUpCalculationOfHeight(LastAddetNode);
             PaintTree();
             drawRedCircleBackUp();
         }
@@ -708,7 +699,7 @@ namespace Tree
         /// Drawn straight onto the control, not the bitmap, so it lasts only until the next
         /// repaint. The 36 px ring, offset by 3 px, surrounds the 30 px node circle.
         /// </summary>
-        public void drawOneGreenCircle(TreeNode tn, String s)
+        public void drawOneGreenCircle(TreeNode tn, String forklaring)
         {
             gTree.Dispose();
             gTree = theBox.CreateGraphics();
@@ -719,7 +710,6 @@ namespace Tree
                 gTree.DrawEllipse(pen9, tn.posX - 3, tn.posY - 3, 36, 36); //Left Top, width, height
                 Font abc12 = new Font("Arial", 12);
                 SolidBrush redText = new SolidBrush(Color.Red);
-                String forklaring = s;
                 gTree.DrawString(forklaring, abc12, redText, tn.posX - 170, tn.posY);
                 abc12.Dispose();
                 redText.Dispose();
@@ -728,7 +718,7 @@ namespace Tree
             pen9.Dispose();
         }
 
-        public void drawOneRedCircle(TreeNode tn, String s)
+        public void drawOneRedCircle(TreeNode tn, String forklaring)
         {
             gTree.Dispose();
             gTree = theBox.CreateGraphics();
@@ -739,7 +729,6 @@ namespace Tree
                 gTree.DrawEllipse(pen9, tn.posX - 3, tn.posY - 3, 36, 36); //Left Top, width, height
                 Font abc12 = new Font("Arial", 12);
                 SolidBrush redText = new SolidBrush(Color.Red);
-                String forklaring = s;
                 gTree.DrawString(forklaring, abc12, redText, tn.posX - 110, tn.posY - 35);
                 abc12.Dispose();
                 redText.Dispose();
@@ -762,9 +751,6 @@ namespace Tree
                     pen9.Dispose();
                     Font abc12 = new Font("Arial", 12);
                     SolidBrush redText = new SolidBrush(Color.Red);
-                    StringFormat sf = new StringFormat();
-                    sf.FormatFlags = StringFormatFlags.DirectionVertical;
-                    sf.Dispose();
                     string displayFrom = "null";
                     if (iterator.ButtomUpChild != null && iterator.ButtomUpChild == iterator.LeftNode)
                         displayFrom = "Left:" + iterator.ButtomUpChild.Data.ToString();
@@ -778,8 +764,7 @@ namespace Tree
                         // points gTree at the bitmap. The label below reaches the screen because
                         // drawOneGreenCircle inside the solver points gTree back at the control.
                         PaintTree();
-                        rotationNote = iterator;
-                        String rotDescription = solveProblemBackUpAfterDeletion(rotationNote);
+                        String rotDescription = solveProblemBackUpAfterDeletion(iterator);
                         gTree.DrawString("(" + iterator.levelButtomUpRight + ") - (" + iterator.levelButtomUpLeft + ") = " + subResult
                             + " From: " + displayFrom + " " + rotDescription, abc12, redText, iterator.posX - 110, iterator.posY - 35);
                         abc12.Dispose();
@@ -885,9 +870,6 @@ namespace Tree
                 pen9.Dispose();
                 Font abc12 = new Font("Arial", 12);
                 SolidBrush redText = new SolidBrush(Color.Red);
-                StringFormat sf = new StringFormat();
-                sf.FormatFlags = StringFormatFlags.DirectionVertical;
-                sf.Dispose();
                 String displayFrom = "null";
                 if(iterator.ButtomUpChild != null && iterator.ButtomUpChild == iterator.LeftNode)
                     displayFrom = "Left:" + iterator.ButtomUpChild.Data.ToString();
@@ -896,8 +878,7 @@ namespace Tree
                 int subResult = (iterator.levelButtomUpRight - iterator.levelButtomUpLeft);
                 if (subResult > 1 || subResult < -1)
                 {                    
-                    rotationNote = iterator;
-                    String rotDescription = solveProblemBackUp(rotationNote);
+                    String rotDescription = solveProblemBackUp(iterator);
                     gTree.DrawString("(" + iterator.levelButtomUpRight 
                         + ") - (" + iterator.levelButtomUpLeft + ") = " + subResult
                         + " From: " + displayFrom + " " + rotDescription, 
