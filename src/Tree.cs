@@ -20,8 +20,8 @@ namespace Tree
 
         Graphics gTree;
 
-        Pen p;
-        Pen pen1 = new Pen(Color.Black, 2);
+        Pen arrowPen;
+        Pen circlePen = new Pen(Color.Black, 2);
         Font drawFont = new Font("Arial", 14);
         SolidBrush drawBrush = new SolidBrush(Color.Black);
         StringFormat drawFormat = new StringFormat();               //(Vegger tekst)
@@ -56,8 +56,8 @@ namespace Tree
             myForm = fo;
 
             drawFormat.FormatFlags = StringFormatFlags.DirectionVertical;
-            p = new Pen(Color.Black, 2);
-            p.CustomEndCap = new AdjustableArrowCap(4, 10, false);
+            arrowPen = new Pen(Color.Black, 2);
+            arrowPen.CustomEndCap = new AdjustableArrowCap(4, 10, false);
 
             bmp = new Bitmap(theBox.Width, theBox.Height);            
             gTree = Graphics.FromImage(bmp);
@@ -580,7 +580,7 @@ namespace Tree
 
         public void drawCircle(TreeNode n)
         {
-            gTree.DrawEllipse(pen1, n.posX, n.posY, 30, 30); //Left Top, width, height
+            gTree.DrawEllipse(circlePen, n.posX, n.posY, 30, 30); //Left Top, width, height
             drawFont.Dispose();
             drawFont = new Font("Arial", 12);
             gTree.DrawString(n.Data.ToString(), drawFont, drawBrush, n.posX + 2, n.posY + 4);
@@ -672,11 +672,11 @@ namespace Tree
                 // Runs from the bottom centre of the 30 px circle to the top centre of the child.
                 // Children are moved later in the same pass, so the line uses the child's position
                 // from before its move this frame.
-                gTree.DrawLine(p, n.posX + 15, n.posY + 30, n.LeftNode.posX + 15, n.LeftNode.posY); //half cursle plus height
+                gTree.DrawLine(arrowPen, n.posX + 15, n.posY + 30, n.LeftNode.posX + 15, n.LeftNode.posY); //half cursle plus height
             }
             if (n.RightNode != null)
             {
-                gTree.DrawLine(p, n.posX + 15, n.posY + 30, n.RightNode.posX + 15, n.RightNode.posY); //half cursle plus height
+                gTree.DrawLine(arrowPen, n.posX + 15, n.posY + 30, n.RightNode.posX + 15, n.RightNode.posY); //half cursle plus height
             }
         }
 
@@ -704,18 +704,18 @@ namespace Tree
             gTree.Dispose();
             gTree = theBox.CreateGraphics();
 
-            Pen pen9 = new Pen(Color.Green, 5);
+            Pen ringPen = new Pen(Color.Green, 5);
             if (tn != null)
             {
-                gTree.DrawEllipse(pen9, tn.posX - 3, tn.posY - 3, 36, 36); //Left Top, width, height
-                Font abc12 = new Font("Arial", 12);
+                gTree.DrawEllipse(ringPen, tn.posX - 3, tn.posY - 3, 36, 36); //Left Top, width, height
+                Font textFont = new Font("Arial", 12);
                 SolidBrush redText = new SolidBrush(Color.Red);
-                gTree.DrawString(forklaring, abc12, redText, tn.posX - 170, tn.posY);
-                abc12.Dispose();
+                gTree.DrawString(forklaring, textFont, redText, tn.posX - 170, tn.posY);
+                textFont.Dispose();
                 redText.Dispose();
 
             }
-            pen9.Dispose();
+            ringPen.Dispose();
         }
 
         public void drawOneRedCircle(TreeNode tn, String forklaring)
@@ -723,18 +723,18 @@ namespace Tree
             gTree.Dispose();
             gTree = theBox.CreateGraphics();
 
-            Pen pen9 = new Pen(Color.Red, 5);
+            Pen ringPen = new Pen(Color.Red, 5);
             if (tn != null)
             {
-                gTree.DrawEllipse(pen9, tn.posX - 3, tn.posY - 3, 36, 36); //Left Top, width, height
-                Font abc12 = new Font("Arial", 12);
+                gTree.DrawEllipse(ringPen, tn.posX - 3, tn.posY - 3, 36, 36); //Left Top, width, height
+                Font textFont = new Font("Arial", 12);
                 SolidBrush redText = new SolidBrush(Color.Red);
-                gTree.DrawString(forklaring, abc12, redText, tn.posX - 110, tn.posY - 35);
-                abc12.Dispose();
+                gTree.DrawString(forklaring, textFont, redText, tn.posX - 110, tn.posY - 35);
+                textFont.Dispose();
                 redText.Dispose();
 
             }
-            pen9.Dispose();
+            ringPen.Dispose();
 
         }
 
@@ -746,10 +746,10 @@ namespace Tree
             // recursiceFindLeaf.
             for (TreeNode iterator = nodeInd; iterator != null; iterator = iterator.Parrent)
             {
-                    Pen pen9 = new Pen(Color.Red, 5);
-                    gTree.DrawEllipse(pen9, iterator.posX - 3, iterator.posY - 3, 36, 36); //Left Top, width, height
-                    pen9.Dispose();
-                    Font abc12 = new Font("Arial", 12);
+                    Pen ringPen = new Pen(Color.Red, 5);
+                    gTree.DrawEllipse(ringPen, iterator.posX - 3, iterator.posY - 3, 36, 36); //Left Top, width, height
+                    ringPen.Dispose();
+                    Font textFont = new Font("Arial", 12);
                     SolidBrush redText = new SolidBrush(Color.Red);
                     string displayFrom = "null";
                     if (iterator.ButtomUpChild != null && iterator.ButtomUpChild == iterator.LeftNode)
@@ -766,12 +766,12 @@ namespace Tree
                         PaintTree();
                         String rotDescription = solveProblemBackUpAfterDeletion(iterator);
                         gTree.DrawString("(" + iterator.levelButtomUpRight + ") - (" + iterator.levelButtomUpLeft + ") = " + subResult
-                            + " From: " + displayFrom + " " + rotDescription, abc12, redText, iterator.posX - 110, iterator.posY - 35);
-                        abc12.Dispose();
+                            + " From: " + displayFrom + " " + rotDescription, textFont, redText, iterator.posX - 110, iterator.posY - 35);
+                        textFont.Dispose();
                         redText.Dispose();
                     break;
                     }
-                    abc12.Dispose();
+                    textFont.Dispose();
                     redText.Dispose();
             }
         }
@@ -865,10 +865,10 @@ namespace Tree
 
             for (TreeNode iterator = LastAddetNode; iterator != null; iterator = iterator.Parrent)
             {
-                Pen pen9 = new Pen(Color.Red, 5);
-                gTree.DrawEllipse(pen9, iterator.posX - 3, iterator.posY - 3, 36, 36); //Left Top, width, height
-                pen9.Dispose();
-                Font abc12 = new Font("Arial", 12);
+                Pen ringPen = new Pen(Color.Red, 5);
+                gTree.DrawEllipse(ringPen, iterator.posX - 3, iterator.posY - 3, 36, 36); //Left Top, width, height
+                ringPen.Dispose();
+                Font textFont = new Font("Arial", 12);
                 SolidBrush redText = new SolidBrush(Color.Red);
                 String displayFrom = "null";
                 if(iterator.ButtomUpChild != null && iterator.ButtomUpChild == iterator.LeftNode)
@@ -882,13 +882,13 @@ namespace Tree
                     gTree.DrawString("(" + iterator.levelButtomUpRight 
                         + ") - (" + iterator.levelButtomUpLeft + ") = " + subResult
                         + " From: " + displayFrom + " " + rotDescription, 
-                        abc12, redText, iterator.posX - 110, iterator.posY - 35);
+                        textFont, redText, iterator.posX - 110, iterator.posY - 35);
                     System.Console.WriteLine("Rotation Krævet Fra node "+rotationNode.Data);
-                    abc12.Dispose();
+                    textFont.Dispose();
                     redText.Dispose();
                     break;
                 }
-                abc12.Dispose();
+                textFont.Dispose();
                 redText.Dispose();
             }
         }
@@ -1085,69 +1085,69 @@ namespace Tree
         }
 
         /// <summary>
-        /// Only the inner step of the double rotation happens here. tn.LeftNode's right child one2
-        /// is lifted over its parent, so one2 becomes tn's left child and the old left child
-        /// becomes one2's left child. tn itself does not move. It is left in the left-left shape
-        /// that LeftSingleRotationBackUp handles. Requires tn.LeftNode and tn.LeftNode.RightNode to
-        /// be non-null.
+        /// Only the inner step of the double rotation happens here. tn.LeftNode's right child
+        /// grandChild is lifted over its parent, so grandChild becomes tn's left child and the old
+        /// left child becomes grandChild's left child. tn itself does not move. It is left in the
+        /// left-left shape that LeftSingleRotationBackUp handles. Requires tn.LeftNode and
+        /// tn.LeftNode.RightNode to be non-null.
         /// </summary>
         public void LeftDoubleRotationBackUP(TreeNode tn)
         {
-            TreeNode one = tn.LeftNode;
-            TreeNode one2 = one.RightNode;
-            TreeNode one3 = one.LeftNode;
-            TreeNode two2 = one2.LeftNode;
-            TreeNode two3 = one2.RightNode;
+            TreeNode child = tn.LeftNode;
+            TreeNode grandChild = child.RightNode;
+            TreeNode childLeft = child.LeftNode;
+            TreeNode grandChildLeft = grandChild.LeftNode;
+            TreeNode grandChildRight = grandChild.RightNode;
 
-            one.RightNode = two2;
-            if (two2 != null)
+            child.RightNode = grandChildLeft;
+            if (grandChildLeft != null)
             {
-                two2.Parrent = one;
+                grandChildLeft.Parrent = child;
             }
-            one2.LeftNode = one;
-            one.Parrent = one2;
-            tn.LeftNode = one2;
-            one2.Parrent = tn;
-            buttomUpCalculationOfHeight(one);
-            buttomUpCalculationOfHeight(one2);
-            if (one3 != null)
-                buttomUpCalculationOfHeight(one3);
-            if (two2 != null)
-                buttomUpCalculationOfHeight(two2);
-            if (two3 != null)
-                buttomUpCalculationOfHeight(two3);
+            grandChild.LeftNode = child;
+            child.Parrent = grandChild;
+            tn.LeftNode = grandChild;
+            grandChild.Parrent = tn;
+            buttomUpCalculationOfHeight(child);
+            buttomUpCalculationOfHeight(grandChild);
+            if (childLeft != null)
+                buttomUpCalculationOfHeight(childLeft);
+            if (grandChildLeft != null)
+                buttomUpCalculationOfHeight(grandChildLeft);
+            if (grandChildRight != null)
+                buttomUpCalculationOfHeight(grandChildRight);
         }
 
         /// <summary>
-        /// Mirror of LeftDoubleRotationBackUP. tn.RightNode's left child one2 is lifted, leaving tn
-        /// in the right-right shape that RightSingleRotationBackUp handles. Requires tn.RightNode
-        /// and tn.RightNode.LeftNode to be non-null.
+        /// Mirror of LeftDoubleRotationBackUP. tn.RightNode's left child grandChild is lifted,
+        /// leaving tn in the right-right shape that RightSingleRotationBackUp handles. Requires
+        /// tn.RightNode and tn.RightNode.LeftNode to be non-null.
         /// </summary>
         public void RightDoubleRotationBackUP(TreeNode tn)
         {
-            TreeNode one = tn.RightNode;
-            TreeNode one2 = one.LeftNode;
-            TreeNode one3 = one.RightNode;
-            TreeNode two2 = one2.RightNode;
-            TreeNode two3 = one2.LeftNode;
+            TreeNode child = tn.RightNode;
+            TreeNode grandChild = child.LeftNode;
+            TreeNode childRight = child.RightNode;
+            TreeNode grandChildRight = grandChild.RightNode;
+            TreeNode grandChildLeft = grandChild.LeftNode;
 
-            one.LeftNode = two2;
-            if (two2 != null)
+            child.LeftNode = grandChildRight;
+            if (grandChildRight != null)
             {
-                two2.Parrent = one;
+                grandChildRight.Parrent = child;
             }
-            one2.RightNode = one;
-            one.Parrent = one2;
-            tn.RightNode = one2;
-            one2.Parrent = tn;
-            buttomUpCalculationOfHeight(one);
-            buttomUpCalculationOfHeight(one2);
-            if (one3 != null)
-                buttomUpCalculationOfHeight(one3);
-            if (two2 != null)
-                buttomUpCalculationOfHeight(two2);
-            if (two3 != null)
-                buttomUpCalculationOfHeight(two3);
+            grandChild.RightNode = child;
+            child.Parrent = grandChild;
+            tn.RightNode = grandChild;
+            grandChild.Parrent = tn;
+            buttomUpCalculationOfHeight(child);
+            buttomUpCalculationOfHeight(grandChild);
+            if (childRight != null)
+                buttomUpCalculationOfHeight(childRight);
+            if (grandChildRight != null)
+                buttomUpCalculationOfHeight(grandChildRight);
+            if (grandChildLeft != null)
+                buttomUpCalculationOfHeight(grandChildLeft);
 
         }
 
