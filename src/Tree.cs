@@ -784,7 +784,7 @@ namespace Tree
         {
             String rotationDescription = "";
             bool wasProblem = false;
-            //Problem nummer ti.     LeftSingleRotation
+            //LeftSingleRotation
             if (tn.levelButtomUpLeft > tn.levelButtomUpRight)
             {
                 // Names follow the heavy side, so "Left single" is the left-left case. A left
@@ -802,7 +802,7 @@ namespace Tree
                     }
                 }
             }
-            //Problem nummer once.   RightSingleRotation
+            //RightSingleRotation
             if (tn.levelButtomUpRight > tn.levelButtomUpLeft)
             {
                 if (tn.RightNode.levelButtomUpRight >= tn.RightNode.levelButtomUpLeft)
@@ -817,7 +817,7 @@ namespace Tree
                     }
                 }
             }
-            //Problem nummer tolv.   LeftDoubleRotation
+            //LeftDoubleRotation
             if (tn.levelButtomUpLeft > tn.levelButtomUpRight)
             {
                 // Left child heavier on its right: the left-right case. The child is ringed green
@@ -834,7 +834,7 @@ namespace Tree
                     }
                 }
             }
-            //Problem nummer tretten.RightDoubleRotation
+            //RightDoubleRotation
             if (tn.levelButtomUpRight > tn.levelButtomUpLeft)
             {
                 if (tn.RightNode.levelButtomUpRight < tn.RightNode.levelButtomUpLeft)
@@ -905,7 +905,7 @@ namespace Tree
             System.Console.WriteLine("Noden som kike fra er: " + tn.Data);
             String rotationDescription = "";
             bool wasProblem = false;
-            //Problem nummer ti.     LeftSingleRotation
+            //LeftSingleRotation
             if (tn.ButtomUpChild == tn.LeftNode)
             {
                 if (tn.ButtomUpChild.ButtomUpChild == tn.LeftNode.LeftNode)
@@ -921,7 +921,7 @@ namespace Tree
                     }
                 }
             }
-            //Problem nummer once.   RightSingleRotation
+            //RightSingleRotation
             if (tn.ButtomUpChild == tn.RightNode)
             {
                 if (tn.ButtomUpChild.ButtomUpChild == tn.RightNode.RightNode)
@@ -937,7 +937,7 @@ namespace Tree
                     }
                 }
             }
-            //Problem nummer tolv.   LeftDoubleRotation
+            //LeftDoubleRotation
             if (tn.ButtomUpChild == tn.LeftNode)
             {
                 // Path went left, then right: the left-right case, started at the left child.
@@ -954,7 +954,7 @@ namespace Tree
                     }
                 }
             }
-            //Problem nummer tretten.RightDoubleRotation
+            //RightDoubleRotation
             if (tn.ButtomUpChild == tn.RightNode)
             {
                 if (tn.ButtomUpChild.ButtomUpChild == tn.RightNode.LeftNode)
